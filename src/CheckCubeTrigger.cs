@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class CheckCubeTrigger : MonoBehaviour
+{
+	public CheckCubeTrigger()
+	{
+    }
+    /// <summary>
+    /// Fires on every physics step while a "Finish" collider overlaps, so the log repeats.
+    /// </summary>
+    void OnTriggerStay(Collider other)
+    {
+        if (other.CompareTag("Finish"))
+        {
+            Debug.Log("Finish it...");
+
+        }
+
+    }
+}
