@@ -11,7 +11,7 @@ public class ZombieController : vZombieCharacter
     public ZombieSight zombieSight;
     NavMeshAgent nav;
     SphereCollider radius;
-    public HashIDs hashIds;
+    public ZombieHashIDs hashIds;
     public Speeds speeds;
     public Sounds sounds;
     //particles

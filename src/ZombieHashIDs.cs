@@ -17,6 +17,8 @@ public class ZombieHashIDs : MonoBehaviour
 
     public string shout;
 
+    public string eat;
+
     public string death;
     public string deathID;
 

@@ -1,0 +1,11 @@
+public enum ZombieState
+{
+	idle,
+	walk,
+	follow,
+	attack,
+	shout,
+	eat,
+	getHit,
+	dead
+}
