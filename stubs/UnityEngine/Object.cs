@@ -42,11 +42,12 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object
 		{
-			var copy = Clone(original as GameObject, parent);
+			var source = original as GameObject;
+			var copy = Clone(source, parent);
 			copy.name += "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			copy.SetActive(original is GameObject g && g.activeSelf);
+			copy.SetActive(source.activeSelf);
 			return copy as T;
 		}
 

@@ -59,7 +59,5 @@ namespace UnityEngine
 			var direction = worldPosition - position;
 			if (direction.magnitude > 0) rotation = Quaternion.LookRotation(direction);
 		}
-
-		internal override Component Copy() => new Transform();
 	}
 }
