@@ -49,7 +49,7 @@ namespace UnityEngine
 				foreach (var b in Behaviours())
 					if (b.Running) b.Call(method);
 			foreach (var t in timers.ToList())
-				if (t.due <= clock + 1e-6 && timers.Contains(t) && !t.owner.destroyed)
+				if (t.due <= clock + 1e-6 && timers.Contains(t))
 				{
 					if (t.rate >= 0) t.due += t.rate;
 					else timers.Remove(t);
