@@ -1,14 +1,10 @@
 using UnityEngine;
 
-/// <summary>
-/// Has no behaviour of its own, and Start is empty.
-/// </summary>
 public class ClearPlayerInRange : MonoBehaviour
 {
 	// Use this for initialization
 	void Start ()
 	{
-
-		
+		GameConstants.inRange = false;
 	}
 }

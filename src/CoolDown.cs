@@ -30,8 +30,8 @@ public class CoolDown : MonoBehaviour
 	void OnTriggerExit (Collider other)
 	{
 		if (other.CompareTag ("Player") || other.CompareTag ("PlayerCar")) {
-			if (!coolDownStarted) {
-				coolDownStarted = true;
+			if (coolDownStarted) {
+				coolDownStarted = false;
 				coolDown.gameObject.SetActive (false);
 			}
 		}

@@ -30,11 +30,12 @@ public class CurrentObjectiveDialogue : MonoBehaviour
     Text text1;
 
     /// <summary>
-    /// Only clears the text and prints nothing.
+    /// Clears the text and types the current objective with the typewriter effect.
     /// </summary>
     public void PrintStoryDialogue()
     {
         text1.text = string.Empty;
+        GetString(GameConstants.objectiveTextNo, currentObjective);
 
     }
 

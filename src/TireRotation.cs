@@ -13,9 +13,9 @@ public class TireRotation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The step grows each frame: with multiplier 2, start+2, start+4, start+6 degrees.
+		// The angle grows by the speed each frame: with multiplier 2, start+2, start+4, start+6 degrees.
 		angleX = angleX + speedMultiplyer;
-		transform.Rotate(angleX, 0, 0);
+		transform.localRotation = Quaternion.Euler(angleX, 0, 0);
 	
 	}
 }

@@ -231,7 +231,7 @@ public class ZombieController : vZombieCharacter
     //bool CheckIfToAttack
     bool CheckIfToAttack()
     {
-        if (Mathf.Abs(transform.position.magnitude - playerTransform.position.magnitude) < distanceTOAttack)
+        if (Vector3.Distance(transform.position, playerTransform.position) < distanceTOAttack)
         {
             return true;
         }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sees the player within sightRange. ZombieController keeps it off for its first five seconds.
+/// Sees the player once within sightRange, and never loses sight again, so an alert from
+/// ZombieController stays too. ZombieController keeps it off for its first five seconds.
 /// </summary>
 public class ZombieSight : MonoBehaviour
 {
@@ -19,6 +20,9 @@ public class ZombieSight : MonoBehaviour
 
 	void Update()
 	{
-		playerInSight = Vector3.Distance(transform.position, player.transform.position) <= sightRange;
+		if (Vector3.Distance(transform.position, player.transform.position) <= sightRange)
+		{
+			playerInSight = true;
+		}
 	}
 }

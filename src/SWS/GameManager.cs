@@ -47,12 +47,14 @@ namespace SWS
 
 		public void LoadMainMenu()
 		{
+			Time.timeScale = 1;
 			soundManager.playButtonSound ();
 			SceneManager.LoadScene (0);
 		}
 
 		public void LoadMainMenuForPause()
 		{
+			Time.timeScale = 1;
 			soundManager.playButtonSound ();
 			SceneManager.LoadScene (0);
 		}

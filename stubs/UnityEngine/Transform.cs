@@ -8,7 +8,7 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;
 		public Vector3 localPosition;
-		Quaternion localRotation = Quaternion.identity;
+		public Quaternion localRotation = Quaternion.identity;
 
 		public Vector3 position
 		{

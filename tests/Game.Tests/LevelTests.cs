@@ -89,8 +89,14 @@ public class LevelTests : SceneTest
 		var timer = Obj("timer", false);
 		timer.AddComponent<CoolDownSlider>().coolDownSlider = Obj("slider").AddComponent<Slider>();
 		var zone = Make<CoolDown>(z => z.coolDown = timer);
-		zone.SendMessage("OnTriggerStay", Tagged("PlayerCar"));
+		var car = Tagged("PlayerCar");
+		zone.SendMessage("OnTriggerStay", car);
 		Assert.True(timer.activeSelf);
+		EngineHost.Run(3);
+		zone.SendMessage("OnTriggerExit", car);
+		EngineHost.Run(5);
+		Assert.Equal((0, false), (Objectives, timer.activeSelf));
+		zone.SendMessage("OnTriggerStay", car);
 		EngineHost.Run(5.5f);
 		Assert.Equal(0, Objectives);
 		EngineHost.Run(1);
@@ -192,6 +198,9 @@ public class LevelTests : SceneTest
 		range.SendMessage("OnTriggerEnter", companion);
 		EngineHost.Step();
 		Assert.Equal((true, 2), (ObjectivesManager.levelFailed, GameConstants.levelFailedTextNo));
+		Make<ClearPlayerInRange>();
+		EngineHost.Step();
+		Assert.False(GameConstants.inRange);
 	}
 
 	[Fact]

@@ -78,6 +78,9 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(menu.soundManager.gameSound.activeSelf);
 		Assert.False(menu.pausePanel.activeSelf);
+		menu.Pause();
+		menu.LoadMainMenuForPause();
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -88,9 +91,10 @@ public class MenuTests : SceneTest
 		Menu().hookNextLevel();
 		EngineHost.Step();
 		Assert.Equal((2, 4, 1f), (SceneManager.GetActiveScene().buildIndex, GameConstants.selectedLevel, Time.timeScale));
+		Time.timeScale = 0.4f;
 		Menu().LoadMainMenu();
 		EngineHost.Step();
-		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal((0, 1f), (SceneManager.GetActiveScene().buildIndex, Time.timeScale));
 		Time.timeScale = 0;
 		Menu().Restart();
 		EngineHost.Step();
@@ -156,6 +160,10 @@ public class MenuTests : SceneTest
 		GameConstants.objectiveTextNo = 4;
 		var objective = Make<CurrentObjectiveDialogue>(before: g => g.AddComponent<Text>());
 		Assert.Equal("Hit the door to break it", objective.GetComponent<Text>().text);
+		GameConstants.objectiveTextNo = 0;
+		objective.PrintStoryDialogue();
+		EngineHost.Run(2);
+		Assert.Equal("Kill zombies and survive", objective.GetComponent<Text>().text);
 	}
 
 	[Fact]

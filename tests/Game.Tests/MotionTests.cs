@@ -74,10 +74,12 @@ public class MotionTests : SceneTest
 		var car = Make<UpdateVehicleTiresRotation>(u => u.tires = new[] { tire }, before: g => g.AddComponent<NavMeshAgent>().SetDestination(new Vector3(0, 0, 100)));
 		EngineHost.Run(0.04f);
 		Assert.Equal(3.5f, tire.speedMultiplyer, 3);
-		Assert.Equal(-System.Math.Sin(5.5 * System.Math.PI / 180), tire.transform.forward.y, 3);
+		// 1 degree in the first frame, then 3.5.
+		Assert.Equal(-System.Math.Sin(4.5 * System.Math.PI / 180), tire.transform.forward.y, 3);
 		car.GetComponent<NavMeshAgent>().Stop();
-		EngineHost.Step();
+		EngineHost.Run(0.04f);
 		Assert.Equal(0, tire.speedMultiplyer);
+		Assert.Equal(-System.Math.Sin(8 * System.Math.PI / 180), tire.transform.forward.y, 3);
 	}
 
 	[Fact]

@@ -42,12 +42,16 @@ public class ZombieTests : SceneTest
 		EngineHost.Step();
 		Assert.Equal(ZombieState.eat, zombie.zombieState);
 		Assert.True(zombie.GetComponent<Animator>().GetBool("eat"));
+		EngineHost.Run(5);
+		zombie.SendMessage("OnTriggerEnter", Tagged("Enemy"));
+		EngineHost.Run(1);
+		Assert.Equal(ZombieState.shout, zombie.zombieState);
 	}
 
 	[Fact]
 	public void ZombieSeesThePlayerAfterFiveSecondsThenRoarsFollowsAndAttacks()
 	{
-		var zombie = Zombie(new Vector3(5, 0, 3));
+		var zombie = Zombie(new Vector3(6, 0, 8));
 		var anim = zombie.GetComponent<Animator>();
 		EngineHost.Run(4.9f);
 		Assert.Equal(ZombieState.walk, zombie.zombieState);
@@ -58,7 +62,7 @@ public class ZombieTests : SceneTest
 		Assert.True(zombie.roared);
 		Assert.False(zombie.GetComponent<SphereCollider>().enabled);
 		Assert.Equal(ZombieState.follow, zombie.zombieState);
-		EngineHost.Run(1);
+		EngineHost.Run(2);
 		Assert.Equal(ZombieState.attack, zombie.zombieState);
 		Assert.Equal((true, false), (anim.GetBool("attack"), anim.GetBool("follow")));
 		var position = zombie.transform.position;
