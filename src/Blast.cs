@@ -85,8 +85,8 @@ void Update ()
     void Boom()
     {
         GetComponent<AudioSource>().Play(); 
-        // Slows the whole game and is not restored here; the 0.4 and 0.5 second delays below then
-        // take 1 and 1.25 real seconds.
+        // Slows the whole game until ActiveSmoke restores it; the 0.4 and 0.5 second delays below
+        // then take 1 and 1.25 real seconds.
         Time.timeScale = 0.4f;
         SelfBlast();
         MakeRigidBody();
@@ -115,11 +115,12 @@ void Update ()
     private void ActiveSmoke()
     {
         smoke.SetActive(true);
+        Time.timeScale = 1f;
     }
 
     void SelfBlast() 
 	{ 
-        Vector3 explosionPos = transform.localPosition;
+        Vector3 explosionPos = transform.position;
         for (int i = 0; i < blastingObjects.Length; i++)
 			if (blastingObjects [i] != null) 
 			{ 

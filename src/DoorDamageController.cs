@@ -66,7 +66,7 @@ public class DoorDamageController : vCharacter
 	
 	void PlayDoorSound (int soundTypeIndex)
 	{
-		// With the default indices 0 and 1, doorSounds needs at least two clips.
+		// With the default indices 0, 1 and 2, doorSounds needs at least three clips.
 		audioSource.clip = doorSounds [soundTypeIndex];
 		audioSource.Play ();
 	}
@@ -94,6 +94,7 @@ public class DoorDamageController : vCharacter
 		GetComponent<Rigidbody> ().isKinematic = true;
 		audioSource.pitch = 1;
 		audioSource.loop = true;
+		PlayDoorSound (sirenSoundIndex);
 	}
 	
 	void StopSirenSound ()

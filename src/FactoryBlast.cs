@@ -86,8 +86,8 @@ public class FactoryBlast : MonoBehaviour
 				}
 			}
 		}
-		// This slows the whole game to one fifth. Invoke runs on scaled time, so the 0.5 s fire
-		// and after-effects come about 2.5 real seconds later.
+		// This slows the whole game to one fifth until the after-effects. Invoke runs on scaled
+		// time, so the 0.5 s fire and after-effects come about 2.5 real seconds later.
 		Time.timeScale = 0.2f;
 		GetComponent<AudioSource>().Play();
 
@@ -117,6 +117,7 @@ public class FactoryBlast : MonoBehaviour
 	void ActiveAfterEffects()
 	{
 		afterEffects.SetActive(true);
+		Time.timeScale = 1f;
 	}
 
 	void ActiveFire()

@@ -16,7 +16,7 @@ public class Fading : MonoBehaviour {
 	
 	//4. Int to direct the fade 
 	
-	private int fadeDir = 1;
+	private int fadeDir = -1;
 
 	
 	void Start()

@@ -109,6 +109,7 @@ public class SelectionScript1 : MonoBehaviour
 	{
 		buttonClick.Play();
 		loadingImage.SetActive(true);
+		levelBeingLoad = true;
 		SceneManager.LoadSceneAsync(2);
 		ConsoliAds.Instance.HideBanner();
 

@@ -151,7 +151,7 @@ public class CarTests : SceneTest
 		bar.value = 1;
 		var door = Make<DoorDamageController>(d =>
 		{
-			(d.maxHealth, d.doorSounds) = (50, new[] { new AudioClip(), new AudioClip() });
+			(d.maxHealth, d.doorSounds) = (50, new[] { new AudioClip(), new AudioClip(), new AudioClip() });
 			d.objectiveManager = Obj("level", false).AddComponent<ObjectivesManager>();
 		}, before: g =>
 		{

@@ -126,6 +126,8 @@ public class LevelTests : SceneTest
 		{
 			g.AddComponent<BoxCollider>();
 			g.AddComponent<AudioSource>();
+			g.transform.SetParent(Obj("house").transform);
+			g.transform.parent.position = new Vector3(2, 0, 0);
 		});
 		var marker = Make<BombPlantPosition>();
 		var arrow = Obj("arrow", parent: marker.gameObject);
@@ -143,11 +145,11 @@ public class LevelTests : SceneTest
 		Assert.Equal((2, false), (Objectives, site.bomb.activeSelf));
 		EngineHost.Run(0.2f);
 		Assert.Equal((true, 0.4f, true), (site.bomb.activeSelf, Time.timeScale, site.GetComponent<AudioSource>().isPlaying));
-		Assert.True(debris.GetComponent<Rigidbody>().velocity.x > 0);
+		Assert.True(debris.GetComponent<Rigidbody>().velocity.x < 0);
 		Assert.NotNull(site.toMakeRigidBodyObjects[0].GetComponent<Rigidbody>());
 		Assert.Equal((0f, 1f), (wall.material.color.r, site.defaultMaterial.color.r));
 		EngineHost.Run(1.3f);
-		Assert.True(site.smoke.activeSelf && site.toActiveFire[0].activeSelf);
+		Assert.Equal((true, true, 1f), (site.smoke.activeSelf, site.toActiveFire[0].activeSelf, Time.timeScale));
 	}
 
 	[Fact]
@@ -181,6 +183,8 @@ public class LevelTests : SceneTest
 		EngineHost.Run(2.1f);
 		Assert.Equal((3, true, 0.2f), (Objectives, first.bomb1.activeSelf, Time.timeScale));
 		Assert.Equal((true, false), (crate.GetComponent<Rigidbody>() != null, terrain.GetComponent<Rigidbody>() != null));
+		EngineHost.Run(3);
+		Assert.Equal((true, 1f), (first.afterEffects.activeSelf, Time.timeScale));
 	}
 
 	[Fact]
@@ -209,8 +213,8 @@ public class LevelTests : SceneTest
 		var fader = Make<Fading>(f => f.fadeOutTexture = new Texture2D(1, 1));
 		var home = Make<BlastPlayerHome>(h => (h.blast, h.playerCam, h.fader) = (Obj("fire", false), Obj("camera"), fader));
 		var (enemy, next) = (Tagged("Enemy"), Tagged("Enemy"));
-		fader.FadeOut1();
 		EngineHost.Run(2);
+		Assert.Equal(0f, GUI.color.a);
 		home.SendMessage("OnTriggerEnter", enemy);
 		home.SendMessage("OnTriggerEnter", next);
 		Assert.Equal((false, true), (enemy.gameObject.activeSelf, next.gameObject.activeSelf));
