@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class CheckCubeTrigger : MonoBehaviour
 {
-	public CheckCubeTrigger()
-	{
-    }
     /// <summary>
     /// Fires on every physics step while a "Finish" collider overlaps, so the log repeats.
     /// </summary>

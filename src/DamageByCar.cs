@@ -4,10 +4,6 @@ public class DamageByCar : MonoBehaviour
 {
 	public Damage damage;
    public SoundManager soundManager;
-   
-	public DamageByCar()
-	{
-	}
 
 	void OnCollisionEnter (Collision other)
 	{

@@ -7,11 +7,7 @@ public class DriveCar : MonoBehaviour
 {
 	public int vehicleNo;
 	public GameObject Change;
-	
-	public DriveCar()
-	{
-    }
-	
+
     void OnTriggerEnter(Collider other)
     {
         if (other.CompareTag("Player"))
