@@ -32,7 +32,7 @@ public class CoolDown : MonoBehaviour
 		if (other.CompareTag ("Player") || other.CompareTag ("PlayerCar")) {
 			if (coolDownStarted) {
 				coolDownStarted = false;
-				coolDown.gameObject.SetActive (false);
+				coolDown.SetActive (false);
 			}
 		}
 	}
@@ -42,7 +42,7 @@ public class CoolDown : MonoBehaviour
 		// Must stay below 1, because the slider only eases toward 1 and never reaches it. Keep it
 		// equal to the threshold in CoolDownSlider.
 		if (coolDown.GetComponent <CoolDownSlider> ().coolDownSlider.value >= 0.95f) {
-			gameObject.gameObject.SetActive (false);
+			gameObject.SetActive (false);
 		}
 	}
 }

@@ -62,7 +62,7 @@ public class ZombieController : vZombieCharacter
         audioSource = GetComponent<AudioSource>();
 
         attackTimer = attackDelay;
-        zombieManager = GameObject.FindGameObjectWithTag(("ZombieManager")).GetComponentInParent<ZombieManager>();
+        zombieManager = GameObject.FindGameObjectWithTag("ZombieManager").GetComponentInParent<ZombieManager>();
         // Sight stays off until ActiveZombieSight runs five seconds after Start, so the zombie
         // heads for the meat first.
         zombieSight.enabled = false;
